@@ -12,5 +12,8 @@ c='CompositeType xmlns="http://schemas.datacontract.org/2004/07/CrossSectionServ
 t GetData '>You entered: 5<' "$(x GetData '<int xmlns="http://schemas.microsoft.com/2003/10/Serialization/">5</int>')"
 t composite '>Hi Suffix<' "$(x GetDataUsingDataContract "<$c><BoolValue>true</BoolValue><StringValue>Hi </StringValue></CompositeType>")"
 t 'null composite' ' 500$' "$(x GetDataUsingDataContract "<$c i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/>")"
+g() { curl -s "$u/$1"; }
+t 'reading between two' '{"onDate":"2026-06-01 06:00","riverBed":1,"wlDown":3,"wlDownColor":"red","wlUp":3.6,"wlUpColor":"orange"}' "$(g 'GetCrossSectionData?stnID=1&stnCode=G1&onDate=2026-06-01T07:00')"
+t 'unknown station' '^null$' "$(g 'GetCrossSectionData?stnID=1&stnCode=P1&onDate=2026-06-01T07:00')"
 echo "$p passed, $f failed"
 [ $f = 0 ]
