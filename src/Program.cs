@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel.Web;
-using System.Threading;
 
 namespace CrossSectionService
 {
@@ -9,7 +8,7 @@ namespace CrossSectionService
         private static void Main(string[] args)
         {
             new WebServiceHost(typeof(SVGService), new Uri(args.Length > 0 ? args[0] : "http://localhost:8080/")).Open();
-            Thread.Sleep(Timeout.Infinite);
+            System.Threading.Thread.Sleep(-1);
         }
     }
 }
